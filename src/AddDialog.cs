@@ -67,9 +67,14 @@ namespace IESearchCustomizer
 			return valid;
 		}
 
+		/// <summary>
+		/// Sets OK before DialogResult starts the close, since Mono begins closing a modal form
+		/// as soon as a button's DialogResult is set, before its Click runs.
+		/// </summary>
 		private void btnAdd_Click(object sender, EventArgs e)
 		{
 			OK = true;
+			DialogResult = DialogResult.OK;
 		}
 
 		/// <summary>
@@ -263,7 +268,6 @@ namespace IESearchCustomizer
 			// 
 			// btnAdd
 			// 
-			this.btnAdd.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnAdd.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.btnAdd.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			this.btnAdd.Location = new System.Drawing.Point(169, 3);

@@ -33,6 +33,57 @@ namespace IESearchCustomizer.Tests
 			Assert.Equal("Web|wk|http://w/?q=%s", Saved());
 		}
 
+		[Fact]
+		public void AddWritesTheThreeValues()
+		{
+			DialogResult result = Show(d =>
+			{
+				Fill(d, "Name", "Wk2", "http://n/?q=%s");
+				Click(d, "btnAdd");
+			});
+
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal("Name|Wk2|http://n/?q=%s", Saved());
+		}
+
+		[Fact]
+		public void BadInputShowsBothMessagesAndKeepsTheDialogOpen()
+		{
+			bool openAfterMessages = false;
+			string savedAfterMessages = null;
+			DialogResult result = Show(
+				AddBadInput,
+				MessageShown,
+				MessageShown,
+				d =>
+				{
+					openAfterMessages = d.Visible;
+					savedAfterMessages = Saved();
+					Fill(d, "Name", "wk", "http://n/?q=%s");
+					Click(d, "btnAdd");
+				});
+
+			Assert.Equal(new[] { "Please use only letters and numbers for the alias", "Please include the %s portion in your search URL" }, messages);
+			Assert.True(openAfterMessages);
+			Assert.Equal("Web|wk|http://w/?q=%s", savedAfterMessages);
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal("Name|wk|http://n/?q=%s", Saved());
+		}
+
+		[Fact]
+		public void CancelAfterBadInputClosesWithoutCheckingAgain()
+		{
+			DialogResult result = Show(
+				AddBadInput,
+				MessageShown,
+				MessageShown,
+				d => d.BeginInvoke((Action)(() => Click(d, "btnCancel"))));
+
+			Assert.Equal(DialogResult.Cancel, result);
+			Assert.Equal(2, messages.Count);
+			Assert.Equal("Web|wk|http://w/?q=%s", Saved());
+		}
+
 		/// <summary>
 		/// Shows the dialog modally as Program does, running one step on it each timer tick. Once the steps
 		/// are done or one throws, each tick closes a message box that is left, recording it, and then the
@@ -93,6 +144,20 @@ namespace IESearchCustomizer.Tests
 				}
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// Fails both checks and presses Add without waiting, since the messages block until closed.
+		/// </summary>
+		private static void AddBadInput(AddDialog dialog)
+		{
+			Fill(dialog, "Name", "w-k", "http://n/");
+			dialog.BeginInvoke((Action)(() => Click(dialog, "btnAdd")));
+		}
+
+		private void MessageShown(AddDialog dialog)
+		{
+			Assert.True(CloseMessage(dialog), "No message box is open.");
 		}
 
 		private static TextBox Box(AddDialog dialog, string name)
