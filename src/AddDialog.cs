@@ -205,7 +205,7 @@ namespace IESearchCustomizer
 			this.labelEx1.Text = "Specify the alias which you will enter in the Internet Explorer\'s address bar to p" +
     "erform the custom search. You can use just a few characters.";
 			this.labelEx1.Translated = false;
-			this.labelEx1.TranslatorID = "lblSearchName";
+			this.labelEx1.TranslatorID = "labelEx1";
 			// 
 			// txtAlias
 			// 
@@ -240,7 +240,7 @@ namespace IESearchCustomizer
     "portion of the URL which will be replaced with your search query or search term" +
     ".";
 			this.labelEx2.Translated = false;
-			this.labelEx2.TranslatorID = "lblSearchName";
+			this.labelEx2.TranslatorID = "labelEx2";
 			// 
 			// txtURL
 			// 
